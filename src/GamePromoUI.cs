@@ -14,6 +14,7 @@ public class GamePromoUI : MonoBehaviour  {
     private void Awake() {
         if (Instance) {
             DestroyImmediate(gameObject);
+            return;
         }
 
         Instance = this;

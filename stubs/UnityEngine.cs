@@ -37,7 +37,7 @@ namespace UnityEngine {
         public void SetActive(bool value) {
             bool waking = value && !activeSelf;
             activeSelf = value;
-            foreach (Component c in waking ? components.ToArray() : new Component[0]) {
+            foreach (Component c in waking ? components.ToArray() : []) {
                 if (!c.awoken) {
                     c.awoken = true;
                     c.send("Awake");
@@ -80,7 +80,7 @@ namespace UnityEngine {
         public WWW(string url) {
             try {
                 Uri uri = new(url);
-                byte[] bytes = uri.IsFile ? File.ReadAllBytes(uri.LocalPath) : new HttpClient().GetByteArrayAsync(uri).Result;
+                _ = uri.IsFile ? File.ReadAllBytes(uri.LocalPath) : new HttpClient().GetByteArrayAsync(uri).Result;
                 texture = new Texture { name = url };
             } catch (Exception e) {
                 error = e.Message;

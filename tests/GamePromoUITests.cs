@@ -48,7 +48,7 @@ public class GamePromoUITests {
         GamePromoUI second = Program.BuildPanel([], 1);
         first.gameObject.SetActive(true);
         second.gameObject.SetActive(true);
-        Assert.True(first.gameObject);
+        Assert.Same(first, GamePromoUI.Instance);
         Assert.False(second.gameObject);
     }
 }
